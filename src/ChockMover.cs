@@ -18,8 +18,8 @@ public class ChockMover : MonoBehaviour {
 
     void OnMouseDrag(){ 
 		// A new push starts only after the current clip has played through and no transition is
-		// running.
-		if (anim.GetCurrentAnimatorStateInfo (0).normalizedTime > 1 && !anim.IsInTransition (0)) {
+		// running, and none after the fourth.
+		if (gobool && anim.GetCurrentAnimatorStateInfo (0).normalizedTime > 1 && !anim.IsInTransition (0)) {
 			anim.SetTrigger ("Push" + i);
 			StartCoroutine (Delay (time_Array [i]));
 			i++;
@@ -27,8 +27,9 @@ public class ChockMover : MonoBehaviour {
 		}
 
         // Four pushes finish the stage. The object is removed half a second after the last push's
-        // time has passed.
-        if (i == 4) {
+        // time has passed. gobool makes this run once.
+        if (i == 4 && gobool) {
+            gobool = false;
             next.GetComponent<BoxCollider2D>().enabled = true;
             next.GetComponent<Animator>().enabled = true;
             StartCoroutine(Dest(time_Array[i - 1] + 0.5f));

@@ -19,19 +19,19 @@ public class ScissorMover : MonoBehaviour {
 	}
 
 	void OnMouseDrag(){ 
-		// gobool blocks a new cut until Delay has finished the current one.
-		if (gobool) {
+		// gobool blocks a new cut until Delay has finished the current one, and four cuts are all.
+		if (gobool && i < 4) {
 			gobool = false;
 			anim.SetTrigger ("Push" + i);
 			StartCoroutine (Delay (time_Array [i]));
 			scissor_Sp.GetComponent<Animator> ().SetBool ("StartCutting", true);
 			GetComponent<AudioSource> ().Play ();
 			i++;
-		}
 
-		// Four cuts complete the cloth. Dest then sets previousLevel to 2, which animates Level3.
-		if (i == 4) {
-			StartCoroutine(Dest(time_Array[i - 1] + 0.5f));
+			// Four cuts complete the cloth. Dest then sets previousLevel to 2, which animates Level3.
+			if (i == 4) {
+				StartCoroutine(Dest(time_Array[i - 1] + 0.5f));
+			}
 		}
 	}
 

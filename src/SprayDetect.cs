@@ -7,7 +7,8 @@ public class SprayDetect : MonoBehaviour {
 	public GameObject next;
 
 	void OnTriggerEnter2D(Collider2D other){
-		if (other.gameObject.tag == "splash") {
+		// A splash already sprayed shows its sprite and is not counted again.
+		if (other.gameObject.tag == "splash" && !other.GetComponent<SpriteRenderer> ().enabled) {
 			GetComponent<AudioSource> ().Play ();
             // The parent snaps to a fixed offset of (-0.8, -1) from the splash before spraying.
             transform.parent.position = new Vector2(other.transform.position.x - 0.8f, other.transform.position.y - 1f);

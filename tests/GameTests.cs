@@ -145,7 +145,9 @@ public class GameTests {
 		Assert.True (scissor.GetBool ("Push0") && !scissor.GetBool ("Push1"));
 		Assert.True (Find ("line1").GetComponent<SpriteRenderer> ().enabled);
 
-		Do ("drag Scissor 3", "wait 1.6");
+		// The drag goes on past the fourth cut until the Scissor is removed: no fifth cut starts.
+		Do ("drag Scissor 4.6");
+		Assert.DoesNotContain ("Exception", output.ToString ());
 		Assert.All (Enumerable.Range (1, 4), n => Assert.False (Find ("line" + n).GetComponent<SpriteRenderer> ().enabled));
 		Assert.All (Enumerable.Range (1, 4), n => Assert.True (Find ("corner" + n).GetComponent<Animation> ().isPlaying));
 		Assert.NotNull (Find ("Perfect(Clone)"));
@@ -241,7 +243,10 @@ public class GameTests {
 		Assert.True (Find ("splash1").GetComponent<SpriteRenderer> ().enabled);
 		Assert.Equal (-2.8f, Find ("Spray").transform.position.x, 4);
 		Assert.Equal (-1f, Find ("Spray").transform.position.y, 4);
-		Do ("wait 1", "touch Nozzle splash2", "wait 1", "touch Nozzle splash3");
+		// A splash sprayed again is not counted again.
+		Do ("wait 1", "touch Nozzle splash1", "wait 1", "touch Nozzle splash2");
+		Assert.False (Clickable ("iron-btn"));
+		Do ("wait 1", "touch Nozzle splash3");
 		Assert.True (Clickable ("iron-btn"));
 		Do ("wait 0.5");
 		Assert.Null (Find ("Spray"));
