@@ -10,7 +10,7 @@ public class ChockMover : MonoBehaviour {
     public GameObject next;
 
     int i;
-    bool gobool = true;
+    bool canPush = true;
 
     void Start(){
         anim = GetComponent<Animator>();
@@ -19,7 +19,7 @@ public class ChockMover : MonoBehaviour {
     void OnMouseDrag(){ 
 		// A new push starts only after the current clip has played through and no transition is
 		// running, and none after the fourth.
-		if (gobool && anim.GetCurrentAnimatorStateInfo (0).normalizedTime > 1 && !anim.IsInTransition (0)) {
+		if (canPush && anim.GetCurrentAnimatorStateInfo (0).normalizedTime > 1 && !anim.IsInTransition (0)) {
 			anim.SetTrigger ("Push" + i);
 			StartCoroutine (Delay (time_Array [i]));
 			i++;
@@ -27,9 +27,9 @@ public class ChockMover : MonoBehaviour {
 		}
 
         // Four pushes finish the stage. The object is removed half a second after the last push's
-        // time has passed. gobool makes this run once.
-        if (i == 4 && gobool) {
-            gobool = false;
+        // time has passed. canPush makes this run once.
+        if (i == 4 && canPush) {
+            canPush = false;
             next.GetComponent<BoxCollider2D>().enabled = true;
             next.GetComponent<Animator>().enabled = true;
             StartCoroutine(Dest(time_Array[i - 1] + 0.5f));

@@ -28,9 +28,9 @@ public class Praiser : MonoBehaviour {
 
 
 
-		int randSptite = Random.Range (0 , sp.Length);
+		int randSprite = Random.Range (0 , sp.Length);
 
-		MoveIns [randCorner].GetComponent<SpriteRenderer> ().sprite = sp[randSptite];
+		MoveIns [randCorner].GetComponent<SpriteRenderer> ().sprite = sp[randSprite];
 
 		// Saved so Reset restores the corner's position.
 		currentSpawn = MoveIns [randCorner].transform.position;
@@ -39,7 +39,7 @@ public class Praiser : MonoBehaviour {
 
 
 		// The clip uses the sprite index, so clips must line up with sp.
-		GetComponent<AudioSource> ().clip = clips [randSptite];
+		GetComponent<AudioSource> ().clip = clips [randSprite];
 		GetComponent<AudioSource> ().Play ();
 
 

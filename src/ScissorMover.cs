@@ -12,16 +12,16 @@ public class ScissorMover : MonoBehaviour {
 	public GameObject scissor_Sp;
 
 	int i;
-	bool gobool = true;
+	bool canCut = true;
 
 	void Start(){
 		anim = GetComponent<Animator>();
 	}
 
 	void OnMouseDrag(){ 
-		// gobool blocks a new cut until Delay has finished the current one, and four cuts are all.
-		if (gobool && i < 4) {
-			gobool = false;
+		// canCut blocks a new cut until Delay has finished the current one, and four cuts are all.
+		if (canCut && i < 4) {
+			canCut = false;
 			anim.SetTrigger ("Push" + i);
 			StartCoroutine (Delay (time_Array [i]));
 			scissor_Sp.GetComponent<Animator> ().SetBool ("StartCutting", true);
@@ -42,7 +42,7 @@ public class ScissorMover : MonoBehaviour {
 		Lines [i - 1].GetComponent<SpriteRenderer> ().enabled = false;
 		scissor_Sp.GetComponent<Animator> ().SetBool ("StartCutting", false);
 		GetComponent<AudioSource> ().Stop ();
-		gobool = true;
+		canCut = true;
 	}
 
 	IEnumerator Dest(float timer) {

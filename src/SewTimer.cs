@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class SewTimer : MonoBehaviour {
 
-	float startime;
+	float elapsed;
 	public float temp;
 	public bool stopTimer;
 	public float timer = 30;
 
 	void Start(){
-		startime = Time.timeSinceLevelLoad;
+		elapsed = Time.timeSinceLevelLoad;
 	}
 
 	void Update(){
-		startime = Time.timeSinceLevelLoad;
+		elapsed = Time.timeSinceLevelLoad;
 		// Counts down from the scene load, clamped at zero. For example, 30 - 12.4 = 17.6 and
 		// shows 17.
-		temp = timer - startime;
+		temp = timer - elapsed;
 
 		if (temp < 0) {
 			temp = 0;

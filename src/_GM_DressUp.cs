@@ -34,14 +34,14 @@ public class _GM_DressUp : MonoBehaviour {
 	}
 
 	void Update(){
-		int temp = 0;
+		int doneCount = 0;
 		for (int i = 0; i < Buttons.Length; i++) {
 			if (Buttons [i].GetComponent<DressButtonWork> ().CheckBool) {
-				temp++;
+				doneCount++;
 			}
 		}
 		// Home appears once, after every button has been clicked at least once.
-		if (temp == Buttons.Length && AllPhaseDone == false) {
+		if (doneCount == Buttons.Length && AllPhaseDone == false) {
 			AllPhaseDone = true;
 			Home.SetActive (true);
 		}
