@@ -215,7 +215,7 @@ public static partial class Host {
 		gm.sp2 = Art ("hair-2");
 		gm.colorCode = PerColour ("dress");
 		gm.Buttons = new GameObject[3];
-		for (int n = 0; n < 3; n++) {
+		for (int n = 0; n < gm.Buttons.Length; n++) {
 			string part = parts[n + 2].ToLowerInvariant ();
 			gm.Buttons[n] = Add (part + "-btn", null, -5, 2 - 2 * n, typeof (BoxCollider2D), typeof (DressButtonWork));
 			DressButtonWork button = gm.Buttons[n].GetComponent<DressButtonWork> ();
